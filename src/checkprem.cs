@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace adsapps
+{
+    [Activity]
+    public class checkprem : Activity
+    {
+    }
+}
