@@ -24,6 +24,7 @@ namespace adsapps
         public static string cc;
         private string gpid = "";
         public static bool open = false;
+        private Dialog dialog;
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -68,7 +69,7 @@ namespace adsapps
               
         }
         public void showdialog() {
-            var dialog = new Dialog(this);
+            dialog = new Dialog(this);
             var progress = new ProgressBar(this);
             progress.Indeterminate = true;
             progress.Visibility = ViewStates.Visible;
@@ -125,6 +126,11 @@ namespace adsapps
         {
             base.OnPause();
            
+        }
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            dialog.Dismiss();
         }
 
         public void OnGoogleAdIdRead(string googleAdId)

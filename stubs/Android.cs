@@ -20,7 +20,7 @@ namespace Android.Content
     public class Context { public const string TelephonyService = "phone"; }
     public class Intent { public Type type; public Intent(Context context, Type type) { this.type = type; } }
 }
-namespace Android.Content.PM { public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 } }
+namespace Android.Content.PM { public enum ConfigChanges { Orientation, ScreenSize } }
 namespace Android.Telephony { public class TelephonyManager { public string NetworkCountryIso; } }
 namespace Android.Graphics { public struct Color { public static Color Transparent; } }
 namespace Android.Graphics.Drawables { public class ColorDrawable { public ColorDrawable(Color color) { } } }
@@ -41,6 +41,7 @@ namespace Android.App
         protected virtual void OnCreate(OS.Bundle savedInstanceState) { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
+        protected virtual void OnDestroy() { }
         public void StartActivity(Intent intent) { OnPause(); start(intent.type); }
         public object GetSystemService(string name)
         {
@@ -68,7 +69,7 @@ namespace Android.App
         View view;
         public Window Window = new Window();
         public Dialog(Context context) { }
-        public void SetCancelable(bool flag) { cancelable = flag; }
+        public void SetCancelable(bool flag) { cancelable = flag; } public void Dismiss() { }
         public void SetContentView(View view) { this.view = view; }
         public void Show() { Console.WriteLine("dialog " + view.GetType().Name + " " + view.Visibility + ", cancelable " + cancelable); }
     }

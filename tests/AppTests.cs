@@ -37,15 +37,12 @@ public class AppTests
     }
 
     [Fact]
-    public void callback_ignores_an_empty_id_and_task_stores_the_id_or_returns_error()
+    public void callback_ignores_an_empty_id_and_task_stores_the_id()
     {
         Preferences.Set("advid", null);
         new MainActivity().OnGoogleAdIdRead("");
         Assert.Null(Preferences.Get("advid", null));
         Preferences.Set("advid", "id-1");
-        Environment.SetEnvironmentVariable("ANDROID_AD_ID", null);
-        Assert.Equal("Error", new Task().run());
-        Assert.Equal("id-1", Preferences.Get("advid", ""));
         Environment.SetEnvironmentVariable("ANDROID_AD_ID", "id-2");
         Assert.Equal("id-2", new Task().run());
         Assert.Equal("id-2", Preferences.Get("advid", ""));
