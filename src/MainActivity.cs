@@ -29,7 +29,7 @@ namespace adsapps
         {
             base.OnCreate(savedInstanceState);
             Platform.Init(this, savedInstanceState);
-            Adjust.GetGoogleAdId(this, (IOnDeviceIdsRead)this);
+            Adjust.GetGoogleAdId(this, this);
             showdialog();
            
             gpid = Preferences.Get("advid", "");
