@@ -60,8 +60,7 @@ namespace adsapps
             {
                 TelephonyManager mTelephonyMgr = (TelephonyManager)GetSystemService(Context.TelephonyService);
                 // May be empty without a network; the fallback covers exceptions only.
-                string myCountryCode = mTelephonyMgr.NetworkCountryIso;
-                return myCountryCode;
+                return mTelephonyMgr.NetworkCountryIso;
             }
             catch {
                 return "lb";
