@@ -69,7 +69,8 @@ namespace Android.App
         View view;
         public Window Window = new Window();
         public Dialog(Context context) { }
-        public void SetCancelable(bool flag) { cancelable = flag; } public void Dismiss() { }
+        public void SetCancelable(bool flag) { cancelable = flag; }
+        public void Dismiss() { }
         public void SetContentView(View view) { this.view = view; }
         public void Show() { Console.WriteLine("dialog " + view.GetType().Name + " " + view.Visibility + ", cancelable " + cancelable); }
     }
